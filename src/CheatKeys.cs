@@ -21,7 +21,7 @@ public class CheatKeys : MonoBehaviour
     private void ProcessInput()
     {
         // scene load cheat
-        if (Input.GetKey(KeyCode.L))
+        if (Input.GetKeyDown(KeyCode.L))
         {
             int nextSceneToLoad = SceneManager.GetActiveScene().buildIndex + 1;
 

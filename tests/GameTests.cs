@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// The engine's state is static, so the tests stay in one class.
 public class GameTests
 {
     public GameTests() => Load(0);
@@ -67,10 +66,12 @@ public class GameTests
     }
 
     [Fact]
-    public void COnLastLevelQuits()
+    public void EscapeNotCQuitsOnLastLevel()
     {
         Load(1);
         Frames(1, KeyCode.C);
+        Assert.False(Application.isQuitting);
+        Frames(1, KeyCode.Escape);
         Assert.True(Application.isQuitting);
     }
 

@@ -94,7 +94,7 @@ public class ParticleSystem : Component
     public void Play() => isPlaying = true;
 }
 
-public enum KeyCode { Space, A, D, L, C }
+public enum KeyCode { Space, A, D, L, C, Escape }
 
 public static class Input
 {
